@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class BgChanger : MonoBehaviour {
+
+
+
+	public GameObject bgPlane;
+	public GameObject bgPlane4s;
+
+	public static bool tyoe4sFlg = false;
+	
+	// Use this for initialization
+	void Awake () {
+
+		float height = Screen.height;
+		float width = Screen.width;
+		
+		float CompHeight = ((float)3/(float)2)*height;
+		
+		// Exact 3:2 screens only, e.g. 960x640; the static flag then stays set.
+		if(CompHeight==width)
+		{
+			bgPlane.active = false;
+			bgPlane4s.active = true;
+			tyoe4sFlg = true;
+		}
+	
+	
+	}
+}

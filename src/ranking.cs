@@ -1,0 +1,50 @@
+using UnityEngine;
+
+public class ranking : MonoBehaviour {
+	
+	public Texture onTexture;
+	public Texture offTexture;
+	
+	private bool btn_f             = false;
+	
+	RaycastHit hit = new RaycastHit();
+	Ray ray        = new Ray();
+	// Use this for initialization
+	void Start () {
+		renderer.material.mainTexture = offTexture;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+		
+		if (Physics.Raycast(ray, out hit, 100.0f)) {
+			
+			if (hit.transform.gameObject.name == "RankingButton") { 
+				
+				if(Input.GetMouseButtonDown(0)){
+					
+					renderer.material.mainTexture = onTexture;
+					btn_f = true;
+				
+				}
+				
+				if(Input.GetMouseButtonUp(0) && btn_f){
+
+					AndroidJavaClass jc = new AndroidJavaClass("com.gogame.gamefeatscoreboardplugin.ScoreBoardAppPlugin");
+					AndroidJavaClass jc2 = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+					AndroidJavaObject jo = jc2.GetStatic<AndroidJavaObject>("currentActivity");
+					jc.CallStatic("showScoreBoard", jo, "YOUR_APP_PACKAGE_NAME");	
+					renderer.material.mainTexture = offTexture;
+					btn_f = false;	
+						
+				}
+			}else {
+				
+				renderer.material.mainTexture = offTexture;
+				btn_f = false;
+			
+			}
+		}
+	}
+}
