@@ -37,6 +37,7 @@ public class Target : MonoBehaviour {
 		gameObject.renderer.material.mainTexture = Resources.Load("Textures/CharaA/teki"+targetNo+"_on") as Texture;
 		particle.Play();
 		audio.Play();	
+		StartCoroutine(damege(hitterObj));
 	}
 	
 	void nextPosition(){
