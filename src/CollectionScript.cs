@@ -243,6 +243,7 @@ public class CollectionScript : MonoBehaviour {
 				GameObject.Find ("stage3").gameObject.renderer.material.color = new Color (1.0f, 1.0f, 1.0f, 1.0f);
 				GameObject.Find ("stage4").gameObject.renderer.material.color = new Color (1.0f, 1.0f, 1.0f, 1.0f);
 				GameObject.Find ("stage5").gameObject.renderer.material.color = new Color (1.0f, 1.0f, 1.0f, 1.0f);
+				GameObject.Find ("stage6").gameObject.renderer.material.color = new Color (1.0f, 1.0f, 1.0f, 1.0f);
 				
 			}
 	}
