@@ -15,8 +15,8 @@ public class CollectinDetailBgPlane : MonoBehaviour {
 		if (Stagenum == 0 || Stagenum > 6)
 		{
 			Stagenum = 1;
-			GameinfoScript.setStage(Stagenum);
 		}
+		GameinfoScript.setStage(Stagenum);
 		
 		float height = Screen.height;
 		float width = Screen.width;
