@@ -87,11 +87,7 @@ namespace UnityEngine {
 		internal virtual Component Clone () { return (Component)MemberwiseClone(); }
 	}
 
-	public class Behaviour : Component {
-		public bool enabled = true;
-	}
-
-	public class MonoBehaviour : Behaviour {
+	public class MonoBehaviour : Component {
 		internal bool awoken, started;
 
 		public void StartCoroutine (IEnumerator routine) { Engine.StartCoroutine(this, routine); }
@@ -165,7 +161,7 @@ namespace UnityEngine {
 
 	public class AudioClip : Object {}
 
-	public class AudioSource : Behaviour {
+	public class AudioSource : Component {
 		public AudioClip clip;
 
 		public void Play () { PlayOneShot(clip); }
@@ -187,7 +183,7 @@ namespace UnityEngine {
 	}
 
 	// Orthographic, looking along +z; rect is the viewport in 0..1 screen units.
-	public class Camera : Behaviour {
+	public class Camera : Component {
 		public float orthographicSize = 5;
 		public Rect rect = new Rect(0, 0, 1, 1);
 
@@ -259,8 +255,6 @@ namespace UnityEngine {
 		public static Vector3 operator - (Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator * (Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
 		public static Vector3 operator / (Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
-
-		public override string ToString () { return "(" + x + ", " + y + ", " + z + ")"; }
 	}
 
 	public struct Quaternion {
@@ -297,9 +291,8 @@ namespace UnityEngine {
 
 	public static class Random {
 		static System.Random generator = new System.Random();
-		static int seedValue;
 
-		public static int seed { get { return seedValue; } set { seedValue = value; generator = new System.Random(value); } }
+		public static int seed { set { generator = new System.Random(value); } }
 
 		public static int Range (int min, int max) { return generator.Next(min, max); }
 	}

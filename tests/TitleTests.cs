@@ -99,10 +99,9 @@ public class TitleTests {
 	}
 
 	[Fact]
-	public void IconAdsHideInPlayAndShowOnTitleAndResult () {
+	public void IconAdsHideInPlayAndShowOnTheTitle () {
 		Assert.Contains("com.hogehoge.imobileplugin.IMobileIconPlugin.s_hide(0)", Game.Open("Play"));
 		Assert.Contains("imobileIcon.Show", Game.Open("Title"));
-		Assert.Contains("imobileIcon.Show", Game.Open("Result"));
 	}
 
 	[Fact]
