@@ -388,9 +388,13 @@ namespace UnityEngine {
 
 		// Takes a built object out of the scene, to be instantiated as a prefab.
 		public static GameObject Prefab (GameObject g) {
-			objects.Remove(g);
-			foreach (Transform child in g.transform.children) Prefab(child.gameObject);
+			Remove(g);
 			return g;
+		}
+
+		static void Remove (GameObject g) {
+			objects.Remove(g);
+			foreach (Transform child in g.transform.children) Remove(child.gameObject);
 		}
 
 		// Drops every object and builds the named scene.
@@ -429,7 +433,7 @@ namespace UnityEngine {
 			Triggers();
 			foreach (GameObject g in destroyed) {
 				g.transform.parent = null;
-				Prefab(g);
+				Remove(g);
 			}
 			destroyed.Clear();
 			if (pending != null) Load(pending);
