@@ -88,13 +88,13 @@ namespace UnityEngine {
 	}
 
 	public class MonoBehaviour : Component {
-		internal bool awoken, started;
+		internal bool started;
 
 		public void StartCoroutine (IEnumerator routine) { Engine.StartCoroutine(this, routine); }
 
 		internal override Component Clone () {
 			MonoBehaviour copy = (MonoBehaviour)base.Clone();
-			copy.awoken = copy.started = false;
+			copy.started = false;
 			return copy;
 		}
 	}
@@ -412,7 +412,7 @@ namespace UnityEngine {
 		// Awake, then Start, for each script that hasn't started, as long as new ones come.
 		static void Begin () {
 			for (List<MonoBehaviour> fresh; (fresh = Scripts().Where(s => !s.started).ToList()).Count > 0; ) {
-				foreach (MonoBehaviour s in fresh) if (!s.awoken) { s.awoken = true; Call(s, "Awake", null); }
+				foreach (MonoBehaviour s in fresh) Call(s, "Awake", null);
 				foreach (MonoBehaviour s in fresh) {
 					s.started = true;
 					IEnumerator body = Call(s, "Start", null) as IEnumerator;
