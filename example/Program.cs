@@ -34,10 +34,10 @@ public static class Commands {
 			Engine.Release();
 			break;
 		case "swipe":
-			Engine.Press(new Vector3(number(1), number(2), 0));
+			Vector3 from = new Vector3(number(1), number(2), 0), to = new Vector3(number(3), number(4), 0);
 			int steps = Math.Max(1, (int)Math.Round(number(5) * 60));
-			for (int i = 1; i <= steps; i++)
-				Engine.Move(new Vector3(number(1) + (number(3) - number(1)) * i / steps, number(2) + (number(4) - number(2)) * i / steps, 0));
+			Engine.Press(from);
+			for (int i = 1; i <= steps; i++) Engine.Move(from + (to - from) * ((float)i / steps));
 			Engine.Release();
 			break;
 		case "wait":
