@@ -45,15 +45,20 @@ public class Result : MonoBehaviour {
 		
 		if(totalScore >= 3000){
 			PlayerPrefs.SetInt("colkey6", 1);
-		}else if(totalScore >= 2000){
+		}
+		if(totalScore >= 2000){
 			PlayerPrefs.SetInt("colkey5", 1);
-		}else if(totalScore >= 1500){
+		}
+		if(totalScore >= 1500){
 			PlayerPrefs.SetInt("colkey4", 1);
-		}else if(totalScore >= 1000){
+		}
+		if(totalScore >= 1000){
 			PlayerPrefs.SetInt("colkey3", 1);
-		}else if(totalScore >= 600){
+		}
+		if(totalScore >= 600){
 			PlayerPrefs.SetInt("colkey2", 1);
-		}else if(totalScore >= 200){
+		}
+		if(totalScore >= 200){
 			PlayerPrefs.SetInt("colkey1", 1);
 		}
 		

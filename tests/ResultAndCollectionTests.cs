@@ -30,8 +30,7 @@ public class ResultAndCollectionTests {
 		Assert.Equal(new[] { "number0", "number0", "number8", "number2", "number0", "number0", "number8", "number2" }, Digits());
 		Assert.Equal(2800, PlayerPrefs.GetInt("BestScore", 0));
 		Assert.Equal(3000, PlayerPrefs.GetInt("TotalScore", 0));
-		Assert.Equal(1, PlayerPrefs.GetInt("colkey6", 0));
-		Assert.Equal(0, PlayerPrefs.GetInt("colkey5", 0));
+		for (int key = 2; key <= 6; key++) Assert.Equal(1, PlayerPrefs.GetInt("colkey" + key, 0));
 	}
 
 	[Fact]
