@@ -82,5 +82,6 @@ public class Player : MonoBehaviour {
 	void initState(){
 		iTween.Stop(gameObject);//アニメーション停止
 		guidance.renderer.enabled = false;
+		fireState = 0;
 	}
 }
