@@ -10,6 +10,9 @@ public class SendScoreRanking : MonoBehaviour {
 		AndroidJavaObject activity = player.GetStatic<AndroidJavaObject>("currentActivity");
 		gogame.CallStatic("sendScore",activity,"YOUR_APP_PACKAGE_ID",Score.score.ToString());
 		gogame.CallStatic("sendHistoryScore",activity,"YOUR_APP_PACKAGE_ID",Score.score.ToString());
+		activity.Dispose();
+		player.Dispose();
+		gogame.Dispose();
 		
 	}
 }

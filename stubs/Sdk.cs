@@ -1,5 +1,5 @@
 // Stand-ins for the ad, icon-ad and ranking SDKs and for Unity's Java bridge, which can't be had
-// here: each prints the call with its arguments and does nothing else.
+// here: each prints the call with its arguments and does nothing else; Dispose has nothing to release.
 using System;
 using UnityEngine;
 
@@ -22,7 +22,7 @@ public class IMobileIconReceiver : MonoBehaviour {
 }
 
 namespace UnityEngine {
-	public class AndroidJavaObject {
+	public class AndroidJavaObject : IDisposable {
 		protected string className;
 
 		public void CallStatic (string methodName, params object[] args) {
@@ -32,6 +32,8 @@ namespace UnityEngine {
 		public T GetStatic<T> (string fieldName) {
 			return (T)(object)new AndroidJavaObject { className = className + "." + fieldName };
 		}
+
+		public void Dispose () { }
 
 		public override string ToString () { return className; }
 	}
