@@ -1,6 +1,7 @@
 // Opens the start's scenes and runs its typed commands, catching what the game prints.
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -28,4 +29,7 @@ static class Game {
 	public static GameObject Find (string name) { return GameObject.Find(name); }
 
 	public static string Texture (string name) { return Find(name).renderer.material.mainTexture.name; }
+
+	// The number materials of the shown digits, ones first.
+	public static string[] Digits () { return GameObject.FindGameObjectsWithTag("dynamicNumber").Select(d => d.renderer.material.name.Substring(24)).ToArray(); }
 }

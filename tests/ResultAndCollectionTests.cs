@@ -1,10 +1,7 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class ResultAndCollectionTests {
-
-	static string[] Digits () { return GameObject.FindGameObjectsWithTag("dynamicNumber").Select(d => d.renderer.material.name.Substring(24)).ToArray(); }
 
 	[Theory]
 	[InlineData(401, "1"), InlineData(261, "2"), InlineData(191, "3"), InlineData(121, "4"), InlineData(61, "5"), InlineData(60, "6")]
@@ -21,13 +18,13 @@ public class ResultAndCollectionTests {
 		PlayerPrefs.SetInt("TotalScore", 150);
 		Score.score = 50;
 		Commands.Open("Result", 1136, 640);
-		Assert.Equal(new[] { "number0", "number5", "number0", "number8" }, Digits());
+		Assert.Equal(new[] { "number0", "number5", "number0", "number8" }, Game.Digits());
 		Assert.Equal(80, PlayerPrefs.GetInt("BestScore", 0));
 		Assert.Equal(200, PlayerPrefs.GetInt("TotalScore", 0));
 		Assert.Equal(1, PlayerPrefs.GetInt("colkey1", 0));
 		Score.score = 2800;
 		Engine.Load("Result");
-		Assert.Equal(new[] { "number0", "number0", "number8", "number2", "number0", "number0", "number8", "number2" }, Digits());
+		Assert.Equal(new[] { "number0", "number0", "number8", "number2", "number0", "number0", "number8", "number2" }, Game.Digits());
 		Assert.Equal(2800, PlayerPrefs.GetInt("BestScore", 0));
 		Assert.Equal(3000, PlayerPrefs.GetInt("TotalScore", 0));
 		for (int key = 2; key <= 6; key++) Assert.Equal(1, PlayerPrefs.GetInt("colkey" + key, 0));

@@ -56,9 +56,8 @@ public class TitleTests {
 		Assert.Equal("Materials/DynamicNumber/number0", GameObject.FindWithTag("dynamicNumber").renderer.material.name);
 		PlayerPrefs.SetInt("BestScore", 305);
 		Game.Do("tap CollectionButton", "tap back");
-		GameObject[] digits = GameObject.FindGameObjectsWithTag("dynamicNumber");
-		Assert.Equal(new[] { "number5", "number0", "number3" }, System.Array.ConvertAll(digits, d => d.renderer.material.name.Substring(24)));
-		Assert.Equal(new[] { 225f, 214.52f, 204.04f }, System.Array.ConvertAll(digits, d => (float)System.Math.Round(d.transform.position.x, 2)));
+		Assert.Equal(new[] { "number5", "number0", "number3" }, Game.Digits());
+		Assert.Equal(new[] { 225f, 214.52f, 204.04f }, System.Array.ConvertAll(GameObject.FindGameObjectsWithTag("dynamicNumber"), d => (float)System.Math.Round(d.transform.position.x, 2)));
 	}
 
 	[Fact]
