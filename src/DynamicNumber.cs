@@ -55,7 +55,7 @@ public class DynamicNumber : MonoBehaviour {
 				float numberXPosition = numberPosition.x - (numberScale.x*10*i);
 				
 				//オブジェクトの生成
-				currentNumber = Instantiate(numberPrefab, new Vector3(numberXPosition, numberPosition.y, numberPosition.z), Quaternion.Euler(90.0f,180,0)) as GameObject;;	
+				currentNumber = Instantiate(numberPrefab, new Vector3(numberXPosition, numberPosition.y, numberPosition.z), Quaternion.Euler(90.0f,180,0)) as GameObject;	
 	
 				//ハッシュテーブルに格納する
 				numberTable.Add(i.ToString(), currentNumber);

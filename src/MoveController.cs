@@ -21,7 +21,7 @@ public class MoveController : MonoBehaviour {
 
 	void Start () {
 		move = new Vector3(30, 0, 0);
-		hitterObj = base.gameObject.transform.FindChild("Hitter").gameObject;
+		hitterObj = gameObject.transform.FindChild("Hitter").gameObject;
 		
 		rendaOn  = Resources.Load("Textures/renda_on") as Texture;
 		rendaOff = Resources.Load("Textures/renda") as Texture;

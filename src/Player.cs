@@ -18,8 +18,8 @@ public class Player : MonoBehaviour {
 	RaycastHit hit;	
 	
 	void Start () {
-		chara    = base.gameObject.transform.FindChild("Chara").gameObject;
-		guidance = base.gameObject.transform.FindChild("PlayGuidance").gameObject;
+		chara    = gameObject.transform.FindChild("Chara").gameObject;
+		guidance = gameObject.transform.FindChild("PlayGuidance").gameObject;
 		initState();
 	}
 	

@@ -48,7 +48,7 @@ public class Target : MonoBehaviour {
 	}
 
 
-	System.Collections.IEnumerator damege(GameObject hitterObj){
+	IEnumerator damege(GameObject hitterObj){
 		hitDamageObj.active = true;
 		hitDamageObj.transform.position = hitterObj.transform.position;
 		yield return new WaitForSeconds(0.1f);
