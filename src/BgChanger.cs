@@ -15,7 +15,7 @@ public class BgChanger : MonoBehaviour {
 		float height = Screen.height;
 		float width = Screen.width;
 		
-		float CompHeight = ((float)3/(float)2)*height;
+		float CompHeight = (3f/2f)*height;
 		
 		// Exact 3:2 screens only, e.g. 960x640; the static flag then stays set.
 		if(CompHeight==width)

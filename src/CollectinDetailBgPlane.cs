@@ -21,7 +21,7 @@ public class CollectinDetailBgPlane : MonoBehaviour {
 		float height = Screen.height;
 		float width = Screen.width;
 		
-		float CompHeight = ((float)3/(float)2)*height;
+		float CompHeight = (3f/2f)*height;
 		
 		// Only an exact 3:2 screen, e.g. 960x640, uses the _4s assets.
 		if(CompHeight==width)

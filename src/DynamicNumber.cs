@@ -39,8 +39,7 @@ public class DynamicNumber : MonoBehaviour {
 		
 		for (int i = 0; i < numLength; i++){
 			//一の位から順に取り出す
-			float num = (float)i;
-			float currentNum = (score%Mathf.Pow(10, num+1))/Mathf.Pow(10, num);
+			float currentNum = (score%Mathf.Pow(10, i+1))/Mathf.Pow(10, i);
 			
 			//数字のマテリアルをロードする
 			Material numberMaterial = Resources.Load("Materials/DynamicNumber/number"+Mathf.Floor(currentNum).ToString()) as Material;			

@@ -105,7 +105,7 @@ public class Hitter : MonoBehaviour {
 			gapY = deltaPosition.y*0.045f;
 			
 			powerSum = Math.Abs(powerSum);
-			Attack = (powerSum) * (1-chageTime);
+			Attack = powerSum * (1-chageTime);
 			
 			
 			if(Attack <= 0){

@@ -24,7 +24,7 @@ public class StageGenerater : MonoBehaviour {
 		currentPosition.x = currentPosition.x + intervalX;
 
 		//instantiate
-		GameObject stage = Instantiate(stagePref, currentPosition, Quaternion.identity) as GameObject;
+		Instantiate(stagePref, currentPosition, Quaternion.identity);
 	}
 	
 	//次の位置を指定する
