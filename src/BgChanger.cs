@@ -7,7 +7,7 @@ public class BgChanger : MonoBehaviour {
 	public GameObject bgPlane;
 	public GameObject bgPlane4s;
 
-	public static bool tyoe4sFlg = false;
+	public static bool type4sFlg = false;
 	
 	// Use this for initialization
 	void Awake () {
@@ -22,7 +22,7 @@ public class BgChanger : MonoBehaviour {
 		{
 			bgPlane.active = false;
 			bgPlane4s.active = true;
-			tyoe4sFlg = true;
+			type4sFlg = true;
 		}
 	
 	

@@ -26,7 +26,7 @@ public class DynamicNumber : MonoBehaviour {
 	}
 	
 	//大きさのセット
-	public void setNumberScalse(Vector3 scale){
+	public void setNumberScale(Vector3 scale){
 		numberScale = scale;
 	}
 	

@@ -9,7 +9,7 @@ public class Hitter : MonoBehaviour {
 	private Vector3    position;
 	private Vector3    hitterPosition;
 	private float      powerSum;
-	private float      chageTime; 
+	private float      chargeTime; 
 	
 	private float      gapY;
 	private float      Attack;
@@ -35,7 +35,7 @@ public class Hitter : MonoBehaviour {
 				ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 				if (Physics.Raycast(ray, out hit, 110) && hit.collider.gameObject.name.Equals("BgStage")){
 					powerSum = 0;
-					chageTime = 0;
+					chargeTime = 0;
 					MousePositionController.setInitPosition(Input.mousePosition);
 				}
 			}
@@ -50,16 +50,16 @@ public class Hitter : MonoBehaviour {
 				powerSum  += deltaPosition.x;
 				
 				if (deltaPosition.x > 0){
-					chageTime += Time.deltaTime;
+					chargeTime += Time.deltaTime;
 				}else{
-					chageTime = 0;
+					chargeTime = 0;
 					powerSum  = 0;
 				}
 			}
 			
 			if(Input.GetMouseButtonUp(0)){
 				powerSum  = 0;
-				chageTime = 0;
+				chargeTime = 0;
 			}
 		}
 	}
@@ -105,7 +105,7 @@ public class Hitter : MonoBehaviour {
 			gapY = deltaPosition.y*0.045f;
 			
 			powerSum = Math.Abs(powerSum);
-			Attack = powerSum * (1-chageTime);
+			Attack = powerSum * (1-chargeTime);
 			
 			
 			if(Attack <= 0){

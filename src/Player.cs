@@ -28,29 +28,29 @@ public class Player : MonoBehaviour {
 		if (Input.GetMouseButtonDown(0)){
 			ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			if (Physics.Raycast(ray, out hit, 110)){
-				transformePlayer(2);
+				transformPlayer(2);
 				chargeparticle.Play();
 			}
 		}
 		
 		if(Input.GetMouseButtonUp(0)){
 			chargeparticle.Stop();
-			transformePlayer(1);
+			transformPlayer(1);
 		}
 	}
 	
 	void hitStart(){
-		transformePlayer(3);
+		transformPlayer(3);
 		audio.PlayOneShot(shotClip);
 		shotFlg = true;
 	}
 	
-	void transformePlayer(int changeTyoe){ 
+	void transformPlayer(int changeType){ 
 		
-		Texture  changeTexture = Resources.Load("Textures/nyan"+changeTyoe) as Texture;
+		Texture  changeTexture = Resources.Load("Textures/nyan"+changeType) as Texture;
 		chara.renderer.material.mainTexture = changeTexture;
 		
-		if(changeTyoe == 2){
+		if(changeType == 2){
 			if(!shotFlg){
 				audio.PlayOneShot(chargeClip);
 			}

@@ -27,17 +27,17 @@ public class Target : MonoBehaviour {
 			
 			generaterObj.SendMessage("dispScore", Score.score);
 
-			targetDamege(obj);
+			targetDamage(obj);
 		}
 	}
 	
 	/* 当てられたターゲット */
-	void targetDamege(GameObject hitterObj){
+	void targetDamage(GameObject hitterObj){
 		gameObject.tag = "hitTarget";
 		gameObject.renderer.material.mainTexture = Resources.Load("Textures/CharaA/teki"+targetNo+"_on") as Texture;
 		particle.Play();
 		audio.Play();	
-		StartCoroutine(damege(hitterObj));
+		StartCoroutine(damage(hitterObj));
 	}
 	
 	void nextPosition(){
@@ -48,7 +48,7 @@ public class Target : MonoBehaviour {
 	}
 
 
-	IEnumerator damege(GameObject hitterObj){
+	IEnumerator damage(GameObject hitterObj){
 		hitDamageObj.active = true;
 		hitDamageObj.transform.position = hitterObj.transform.position;
 		yield return new WaitForSeconds(0.1f);
