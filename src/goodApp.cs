@@ -24,10 +24,10 @@ public class goodApp : MonoBehaviour {
 				}
 				if(Input.GetMouseButtonUp(0) && btn_f){					
 					//Android Ver
-					AndroidJavaClass jc = new AndroidJavaClass("jp.basicinc.gamefeat.android.sdk.controller.GameFeatAppController");
-					AndroidJavaClass jc2 = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-					AndroidJavaObject jo = jc2.GetStatic<AndroidJavaObject>("currentActivity");
-					jc.CallStatic("show", jo);
+					AndroidJavaClass gamefeat = new AndroidJavaClass("jp.basicinc.gamefeat.android.sdk.controller.GameFeatAppController");
+					AndroidJavaClass player = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+					AndroidJavaObject activity = player.GetStatic<AndroidJavaObject>("currentActivity");
+					gamefeat.CallStatic("show", activity);
 					renderer.material.mainTexture = offTexture;
 					btn_f = false;
 				}

@@ -31,10 +31,10 @@ public class ranking : MonoBehaviour {
 				
 				if(Input.GetMouseButtonUp(0) && btn_f){
 
-					AndroidJavaClass jc = new AndroidJavaClass("com.gogame.gamefeatscoreboardplugin.ScoreBoardAppPlugin");
-					AndroidJavaClass jc2 = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-					AndroidJavaObject jo = jc2.GetStatic<AndroidJavaObject>("currentActivity");
-					jc.CallStatic("showScoreBoard", jo, "YOUR_APP_PACKAGE_NAME");	
+					AndroidJavaClass gogame = new AndroidJavaClass("com.gogame.gamefeatscoreboardplugin.ScoreBoardAppPlugin");
+					AndroidJavaClass player = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+					AndroidJavaObject activity = player.GetStatic<AndroidJavaObject>("currentActivity");
+					gogame.CallStatic("showScoreBoard", activity, "YOUR_APP_PACKAGE_NAME");	
 					renderer.material.mainTexture = offTexture;
 					btn_f = false;	
 						
